@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class Menu_Mejora : MonoBehaviour {
+
+
+    void Start()
+    {
+
+    }
+
+
+    void Update()
+    {
+
+    }
+}
