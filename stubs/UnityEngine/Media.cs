@@ -1,0 +1,110 @@
+// Stand-in of the Unity engine (not Unity itself): audio, animation, sprites, materials, the
+// immediate-mode GUI and UnityEvent, keeping the state that a host or a test reads back.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class AudioClip : Object { }
+    public class Sprite : Object { }
+    public class Material : Object { public Color color = Color.white; }
+
+    public class AudioSource : Behaviour, ICloned
+    {
+        public AudioClip clip;
+        public float volume = 1f;
+        public float pitch = 1f;
+        public bool playOnAwake;
+        public bool isPlaying { get; private set; }
+        public bool paused { get; private set; }
+        public List<AudioClip> oneShots { get; private set; } = new List<AudioClip>();
+
+        public void Play() { isPlaying = true; paused = false; }
+        public void Stop() { isPlaying = false; paused = false; }
+        public void Pause() { if (isPlaying) { isPlaying = false; paused = true; } }
+        public void UnPause() { if (paused) { isPlaying = true; paused = false; } }
+        public void PlayOneShot(AudioClip clip) => oneShots.Add(clip);
+        void ICloned.Cloned() => oneShots = new List<AudioClip>();
+    }
+
+    public class Animation : Behaviour, ICloned
+    {
+        public List<string> played { get; private set; } = new List<string>();
+        public void Play(string animation) => played.Add(animation);
+        public bool IsPlaying(string name) => played.Count > 0 && played[played.Count - 1] == name;
+        void ICloned.Cloned() => played = new List<string>();
+    }
+
+    public class Animator : Behaviour, ICloned
+    {
+        Dictionary<string, bool> bools = new Dictionary<string, bool>();
+        public void SetBool(string name, bool value) => bools[name] = value;
+        public bool GetBool(string name) => bools.TryGetValue(name, out var v) && v;
+        void ICloned.Cloned() => bools = new Dictionary<string, bool>(bools);
+    }
+
+    public class GUIText : Behaviour
+    {
+        public string text;
+        public Material material = new Material();
+    }
+
+    public class GUITexture : Behaviour
+    {
+        public Color color = Color.white;
+    }
+
+    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+
+    public class GUIStyleState { public Color textColor; }
+
+    public class GUIStyle
+    {
+        public GUIStyleState normal = new GUIStyleState();
+        public TextAnchor alignment;
+        public GUIStyle() { }
+        public GUIStyle(GUIStyle other) { normal.textColor = other.normal.textColor; alignment = other.alignment; }
+    }
+
+    public class GUISkin { public GUIStyle label = new GUIStyle(); }
+
+    public static class GUI
+    {
+        public delegate void WindowFunction(int id);
+        public static Color color = Color.white;
+        public static GUISkin skin { get; } = new GUISkin();
+        /// <summary>The texts that GUI.Label would draw, in order.</summary>
+        public static List<string> labels { get; } = new List<string>();
+
+        public static Rect Window(int id, Rect clientRect, WindowFunction func, string text)
+        {
+            func(id);
+            return clientRect;
+        }
+
+        public static void Label(Rect position, string text, GUIStyle style) => labels.Add(text);
+        public static void DragWindow(Rect position) { }
+    }
+}
+
+namespace UnityEngine.Audio
+{
+    public class AudioMixer : Object
+    {
+        readonly Dictionary<string, float> values = new Dictionary<string, float>();
+        public bool SetFloat(string name, float value) { values[name] = value; return true; }
+        public bool GetFloat(string name, out float value) => values.TryGetValue(name, out value);
+    }
+
+    public class AudioMixerSnapshot : Object { }
+}
+
+namespace UnityEngine.Events
+{
+    public class UnityEvent
+    {
+        readonly List<Action> listeners = new List<Action>();
+        public void AddListener(Action call) => listeners.Add(call);
+        public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
+    }
+}
