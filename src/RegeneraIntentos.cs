@@ -38,7 +38,7 @@ public class RegeneraIntentos : MonoBehaviour {
 				segundos = 60;
 				Minutos--;
 			}
-			if (Minutos < 0 && segundos < 0) {
+			if (Minutos < 0 && segundos > 0) {
 				PlayerPref.intentos++;
 				Minutos = suma;
 				segundos = 0;
