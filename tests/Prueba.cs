@@ -44,4 +44,13 @@ public abstract class Prueba : IDisposable
     }
 
     protected static Text Texto(string nombre) => new GameObject(nombre).AddComponent<Text>();
+    protected static Image Imagen(string nombre) => new GameObject(nombre).AddComponent<Image>();
+
+    /// <summary>Fills every unset Text field of a script with a new label, as the Inspector would.</summary>
+    protected static T Etiquetas<T>(T script) where T : Component
+    {
+        foreach (var campo in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
+            if (campo.FieldType == typeof(Text) && campo.GetValue(script) == null) campo.SetValue(script, Texto(campo.Name));
+        return script;
+    }
 }
