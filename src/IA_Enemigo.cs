@@ -144,7 +144,7 @@ public class IA_Enemigo : MonoBehaviour {
 
 			if (Vida_PLayer.muerto == false)
 			{
-				P1.SendMessage("ReducirVida", DanoPLayer);
+				P1.SendMessage("ReducirVida", (int)DanoPLayer);
 				P1.SendMessage("EnviarColor");
 				SpawnEnemigo.Contador ++;
 			}
