@@ -58,6 +58,7 @@ public class Nivel
         player.AddComponent<BoxCollider>().isTrigger = true;
         player.GetComponent<BoxCollider>().size = new Vector3(10, 4, 2);
         jugador = player.AddComponent<Vida_PLayer>();
+        jugador.Vida = 100;
         jugador.danio = player.AddComponent<GUITexture>();
         jugador.Menu_Muerte = new GameObject("Menu_Muerte");
         jugador.Menu_Muerte.SetActive(false);
