@@ -119,7 +119,7 @@ public class Nivel
     public static GameObject Hijo(string nombre, GameObject padre)
     {
         var go = new GameObject(nombre);
-        go.transform.SetParent(padre.transform);
+        go.transform.SetParent(padre.transform, false);
         return go;
     }
 
