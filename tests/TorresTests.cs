@@ -1,5 +1,6 @@
-// Jobs 10 and 11: buying and placing a tower (SpawnerArmas, Mover, InstanciarTorres), and
-// selecting, upgrading and selling it (SeleccionTorre, MejorarTorre).
+// Jobs 10, 11 and 25: buying and placing a tower (SpawnerArmas, Mover, InstanciarTorres),
+// selecting, upgrading and selling it (SeleccionTorre, MejorarTorre), and the tutorial that
+// follows those steps (Manager_Tutorial).
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -178,5 +179,53 @@ public class TorresTests : Prueba
         Tocar(new Vector3(-2, 0, -2));
         Assert.Equal(15, Manager_UI.dinero);
         Assert.False(moneda);
+    }
+
+    [Fact]
+    public void Tutorial_se_muestra_una_vez_y_sigue_los_pasos()
+    {
+        Escena();
+        var go = Objeto("Tutorial", false);
+        var tuto = go.AddComponent<Manager_Tutorial>();
+        tuto.Panel_tuto = Objeto("Panel_tuto", false);
+        tuto.flecha_seleccion = Objeto("flecha_seleccion");
+        tuto.flecha_recorrido = Objeto("flecha_recorrido", false);
+        tuto.flecha_Spawne = Objeto("flecha_Spawne", false);
+        tuto.flecha_bomba = Objeto("flecha_bomba", false);
+        tuto.flecha_tbomba = Objeto("flecha_tbomba", false);
+        tuto.flecha_mina = Objeto("flecha_mina", false);
+        tuto.flecha_ponmina = Objeto("flecha_ponmina", false);
+        tuto.flecha_play = Objeto("flecha_play");
+        go.SetActive(true);
+        Host.Frame();
+        Assert.True(tuto.Panel_tuto.activeSelf);
+        Assert.Equal(1, PlayerPref.Tutorial);
+
+        tienda.InstanciarTorreBasica();
+        Host.Frame();
+        Assert.False(tuto.flecha_seleccion.activeSelf);
+        Host.Frame();
+        Assert.False(tuto.flecha_recorrido.activeSelf);
+        Assert.True(tuto.flecha_Spawne.activeSelf);
+        aceptar.MandaInstanciar();
+        Host.Frame();
+        Assert.False(tuto.flecha_Spawne.activeSelf);
+        Assert.True(tuto.flecha_bomba.activeSelf);
+        nivel.bombas.Instans();
+        Host.Frame();
+        Assert.True(tuto.flecha_tbomba.activeSelf);
+        nivel.bombas.Instans();
+        nivel.bombas.INstans_Mina();
+        Host.Frame();
+        Assert.True(tuto.flecha_ponmina.activeSelf);
+        nivel.spawn.ApruebaOla();
+        Host.Frame();
+        Assert.False(tuto.flecha_play.activeSelf);
+
+        var otra = Objeto("Tutorial2", false).AddComponent<Manager_Tutorial>();
+        otra.Panel_tuto = Objeto("Panel_tuto2");
+        otra.gameObject.SetActive(true);
+        Host.Frame();
+        Assert.False(otra.Panel_tuto.activeSelf);
     }
 }
