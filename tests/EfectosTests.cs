@@ -47,7 +47,7 @@ public class EfectosTests : Prueba
         for (int i = 0; i < 10; i++)
         {
             Host.Frame(0.1f);
-            alto = Mathf.Max(alto, mueve.transform.position.y);
+            alto = System.Math.Max(alto, mueve.transform.position.y);
         }
 
         Assert.Equal(Quaternion.Euler(50, 0, 0) * Vector3.forward, rota.transform.forward);

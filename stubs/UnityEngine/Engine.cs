@@ -69,14 +69,13 @@ namespace UnityEngine
 
     public static class QualitySettings
     {
-        public static int level { get; private set; }
-        public static void SetQualityLevel(int index) => level = index;
+        public static void SetQualityLevel(int index) { }
     }
 
     public static class Screen
     {
-        public static int width { get; set; } = 1280;
-        public static int height { get; set; } = 720;
+        public static int width => 1280;
+        public static int height => 720;
     }
 
     public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }

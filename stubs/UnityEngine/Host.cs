@@ -188,7 +188,7 @@ namespace UnityEngine
         {
             if (!go.activeInHierarchy || !go.InScene) return;
             foreach (var c in go.components.ToList()) Awaken(c);
-            foreach (Transform child in go.transform) Activate(child.gameObject);
+            foreach (var child in go.transform.children.ToList()) Activate(child.gameObject);
         }
 
         internal static GameObject Copy(GameObject source)

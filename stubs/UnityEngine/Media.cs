@@ -11,12 +11,10 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour, ICloned
     {
-        public AudioClip clip;
+        bool paused;
         public float volume = 1f;
         public float pitch = 1f;
-        public bool playOnAwake;
         public bool isPlaying { get; private set; }
-        public bool paused { get; private set; }
         public List<AudioClip> oneShots { get; private set; } = new List<AudioClip>();
 
         public void Play() { isPlaying = true; paused = false; }
@@ -31,7 +29,6 @@ namespace UnityEngine
     {
         public List<string> played { get; private set; } = new List<string>();
         public void Play(string animation) => played.Add(animation);
-        public bool IsPlaying(string name) => played.Count > 0 && played[played.Count - 1] == name;
         void ICloned.Cloned() => played = new List<string>();
     }
 

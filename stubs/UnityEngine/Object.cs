@@ -57,7 +57,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         public Transform transform { get; private set; }
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -80,7 +79,7 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component, new() => (T)AddComponent(typeof(T));
 
-        public Component AddComponent(Type type)
+        internal Component AddComponent(Type type)
         {
             var c = (Component)Activator.CreateInstance(type);
             c.gameObjectField = this;
@@ -90,7 +89,7 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
-        public Component GetComponent(Type type) => components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c));
+        internal Component GetComponent(Type type) => components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c));
         public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
         public T GetComponentInChildren<T>() => transform.GetComponentInChildren<T>();
         public T GetComponentInParent<T>() => transform.GetComponentInParent<T>();
@@ -118,17 +117,15 @@ namespace UnityEngine
         public new string name { get => gameObject.name; set => gameObject.name = value; }
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
         public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
         public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
-        public T[] GetComponents<T>() => gameObject.GetComponents<T>();
         public void SendMessage(string methodName, object value = null) => gameObject.SendMessage(methodName, value);
     }
 
     public class Behaviour : Component
     {
         public bool enabled = true;
-        public bool isActiveAndEnabled => enabled && gameObject.activeInHierarchy;
+        internal bool isActiveAndEnabled => enabled && gameObject.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour
@@ -148,7 +145,7 @@ namespace UnityEngine
         }
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform parentField;
         internal readonly List<Transform> children = new List<Transform>();
@@ -171,12 +168,9 @@ namespace UnityEngine
             if (worldPositionStays) { position = pos; rotation = rot; }
         }
 
-        public Transform root => parentField == null ? this : parentField.root;
-        public int childCount => children.Count;
-        public Transform GetChild(int i) => children[i];
-        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
+        internal Transform root => parentField == null ? this : parentField.root;
 
-        public Vector3 lossyScale => parentField == null ? localScale : Vector3.Scale(parentField.lossyScale, localScale);
+        internal Vector3 lossyScale => parentField == null ? localScale : Vector3.Scale(parentField.lossyScale, localScale);
 
         public Vector3 position
         {
@@ -190,14 +184,12 @@ namespace UnityEngine
             set => localRotation = parentField == null ? value : Quaternion.Inverse(parentField.rotation) * value;
         }
 
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 forward => rotation * Vector3.forward;
         public Vector3 up => rotation * Vector3.up;
-        public Vector3 right => rotation * Vector3.right;
 
-        public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
+        internal Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
 
-        public Vector3 InverseTransformPoint(Vector3 p)
+        internal Vector3 InverseTransformPoint(Vector3 p)
         {
             Vector3 local = Quaternion.Inverse(rotation) * (p - position);
             Vector3 s = lossyScale;
@@ -205,13 +197,8 @@ namespace UnityEngine
         }
 
         public void Translate(Vector3 translation) => position += rotation * translation;
-        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
         public void Rotate(Vector3 eulers) => localRotation = localRotation * Quaternion.Euler(eulers);
         public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
-        public void LookAt(Transform target) => rotation = Quaternion.LookRotation(target.position - position);
-
-        public Transform Find(string n) => children.FirstOrDefault(c => c.name == n);
-
         public new T GetComponentInChildren<T>()
         {
             if (!gameObject.activeInHierarchy) return default;

@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public struct Bounds
+    internal struct Bounds
     {
         public Vector3 min, max;
         public bool Intersects(Bounds o) =>
@@ -22,9 +22,9 @@ namespace UnityEngine
         public Vector3 center;
         internal abstract Vector3 Extents { get; }
 
-        public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
+        internal Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
 
-        public Bounds bounds
+        internal Bounds bounds
         {
             get
             {
@@ -65,14 +65,9 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public bool isKinematic;
-        public bool useGravity = true;
     }
 
-    public struct LayerMask
-    {
-        public int value;
-    }
+    public struct LayerMask { }
 
     public struct Ray
     {
@@ -85,8 +80,7 @@ namespace UnityEngine
         public Vector3 point;
         public float distance;
         public Collider collider;
-        public Rigidbody rigidbody => collider?.attachedRigidbody;
-        public Transform transform => rigidbody != null ? rigidbody.transform : collider?.transform;
+        public Transform transform => collider?.attachedRigidbody != null ? collider.attachedRigidbody.transform : collider?.transform;
     }
 
     public static class Physics
