@@ -106,7 +106,7 @@ public class ArmasTests : Prueba
         Frames(30);
 
         Assert.Equal(100, arma.Velocidad_Rotacion);
-        Assert.NotEqual(Vector3.up, arma.Rotor_Torreta.transform.up);
+        Assert.NotEqual(Quaternion.identity, arma.Rotor_Torreta.transform.localRotation);
         Assert.Single(go.GetComponent<AudioSource>().oneShots);
         Assert.NotNull(GameObject.Find("Par(Clone)"));
 

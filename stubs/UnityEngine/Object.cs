@@ -66,7 +66,6 @@ namespace UnityEngine
             Host.objects.Add(this);
         }
 
-        public GameObject gameObject => this;
         public bool activeSelf => activeSelfField;
         public bool activeInHierarchy => activeSelfField && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         internal bool InScene => !destroyed && !transform.root.gameObject.prefab;
@@ -113,8 +112,8 @@ namespace UnityEngine
         internal GameObject gameObjectField;
         public GameObject gameObject => gameObjectField;
         public Transform transform => gameObjectField.transform;
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
-        public new string name { get => gameObject.name; set => gameObject.name = value; }
+        public string tag => gameObject.tag;
+        public new string name => gameObject.name;
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
@@ -153,11 +152,7 @@ namespace UnityEngine
         public Quaternion localRotation = Quaternion.identity;
         public Vector3 localScale = Vector3.one;
 
-        public Transform parent
-        {
-            get => parentField;
-            set => SetParent(value);
-        }
+        public Transform parent => parentField;
 
         public void SetParent(Transform p, bool worldPositionStays = true)
         {
@@ -185,7 +180,6 @@ namespace UnityEngine
         }
 
         public Vector3 forward => rotation * Vector3.forward;
-        public Vector3 up => rotation * Vector3.up;
 
         internal Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
 
