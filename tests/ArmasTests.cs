@@ -6,9 +6,6 @@ using Xunit;
 
 public class ArmasTests : Prueba
 {
-    static IA_Enemigo Enemigo(Vector3 donde) =>
-        Object.Instantiate(Nivel.Zombi(), donde, Quaternion.identity).GetComponent<IA_Enemigo>();
-
     static GameObject Arma(string nombre, float alcance = 8)
     {
         var go = new GameObject(nombre);
@@ -42,7 +39,7 @@ public class ArmasTests : Prueba
     public void Torre_dispara_balas_que_hieren_al_enemigo()
     {
         new Nivel();
-        var zombi = Enemigo(new Vector3(0, 0, 5));
+        var zombi = Nivel.Enemigo(new Vector3(0, 0, 5));
         var arma = Arma("Torre").AddComponent<IA_Armas>();
         arma.PuntoTiro = Punto(arma.gameObject, "PuntoTiro");
         arma.tiro = Bala(25);
@@ -66,7 +63,7 @@ public class ArmasTests : Prueba
     public void Tricanon_dispara_sus_tres_canones_con_un_segundo_entre_ellos()
     {
         new Nivel();
-        Enemigo(new Vector3(0, 0, 5));
+        Nivel.Enemigo(new Vector3(0, 0, 5));
         var go = Arma("Tricanon");
         var arma = go.AddComponent<IA_Arma_triCanon>();
         arma.PuntoTiro = Punto(go, "P1");
@@ -92,7 +89,7 @@ public class ArmasTests : Prueba
     public void Torreta_gira_su_rotor_mientras_tiene_objetivo()
     {
         new Nivel();
-        var zombi = Enemigo(new Vector3(0, 0, 5));
+        var zombi = Nivel.Enemigo(new Vector3(0, 0, 5));
         var go = Arma("Torreta");
         var arma = go.AddComponent<Ia_armas_torreta>();
         arma.PuntoTiro = Punto(go, "P1");
@@ -119,7 +116,7 @@ public class ArmasTests : Prueba
     public void Sierra_gira_se_calienta_y_se_enfria()
     {
         new Nivel();
-        var zombi = Enemigo(new Vector3(0, 0, 2));
+        var zombi = Nivel.Enemigo(new Vector3(0, 0, 2));
         zombi.Vida = 100000;
         var go = Arma("Sierra", 3);
         var rotor = go.AddComponent<Rotor>();
@@ -159,7 +156,7 @@ public class ArmasTests : Prueba
     public void Boxeador_golpea_al_enemigo_a_su_alcance()
     {
         new Nivel();
-        var zombi = Enemigo(new Vector3(0, 0, 3));
+        var zombi = Nivel.Enemigo(new Vector3(0, 0, 3));
         var go = Arma("Boxeador", 4);
         var boxeador = go.AddComponent<Dano_Guante>();
         boxeador.Guante = go.AddComponent<Animation>();

@@ -9,8 +9,8 @@ public class BombasTests : Prueba
     void Escena()
     {
         nivel = new Nivel();
-        Suelo("PuedeColocar", new Vector3(-5, 0, 5));
-        Suelo("NoPuedeColocar", new Vector3(5, 0, 5));
+        Nivel.Suelo("PuedeColocar", new Vector3(-5, 0, 5));
+        Nivel.Suelo("NoPuedeColocar", new Vector3(5, 0, 5));
         nivel.bombas.Spawn.position = new Vector3(0, 10, 0);
         nivel.bombas.time_us = 1;
         var explosion = Nivel.Prefab("Explosion");
@@ -38,21 +38,11 @@ public class BombasTests : Prueba
         Host.Frame();
     }
 
-    static void Suelo(string tag, Vector3 centro)
-    {
-        var suelo = new GameObject(tag) { tag = tag };
-        suelo.transform.position = centro;
-        suelo.AddComponent<BoxCollider>().size = new Vector3(10, 1, 10);
-    }
-
     void Tocar(Vector3 punto)
     {
         Host.Touch(nivel.Pantalla(punto));
         Host.Frame();
     }
-
-    static IA_Enemigo Enemigo(Vector3 donde, int vida = 100) =>
-        Object.Instantiate(Nivel.Zombi(vida), donde, Quaternion.identity).GetComponent<IA_Enemigo>();
 
     [Fact]
     public void Bomba_lanzada_al_punto_tocado_explota_y_se_repone()
@@ -106,7 +96,7 @@ public class BombasTests : Prueba
         Assert.Equal(new Vector3(5, 2, 5), mina.transform.position);
         Assert.Equal(4, nivel.bombas.CantidadMina);
 
-        Enemigo(new Vector3(5, 0, 5));
+        Nivel.Enemigo(new Vector3(5, 0, 5));
         Frames(2);
         Assert.False(mina);
         Assert.NotNull(GameObject.Find("Explosion(Clone)"));
@@ -123,7 +113,7 @@ public class BombasTests : Prueba
         var espina = GameObject.Find("Espina(Clone)");
         Assert.Equal(4, nivel.bombas.cantidadespinas);
 
-        var zombi = Enemigo(new Vector3(5, 0, 5), 1000);
+        var zombi = Nivel.Enemigo(new Vector3(5, 0, 5), vida: 1000);
         Frames(2);
         Frames(10, 0.1f);
         Assert.Equal(990, zombi.Vida);

@@ -5,16 +5,13 @@ using Xunit;
 
 public class EnemigosTests : Prueba
 {
-    static IA_Enemigo Enemigo(Vector3 donde, float velocidad = 0, int vida = 100, string tag = "Untagged") =>
-        Object.Instantiate(Nivel.Zombi(vida, 10, velocidad, tag), donde, Quaternion.identity).GetComponent<IA_Enemigo>();
-
     [Fact]
     public void Enemigo_que_llega_al_jugador_le_quita_vida()
     {
         PlayerPref.Dificultad = 3;
         var nivel = new Nivel();
         nivel.jugador.tiempo = 0.5f;
-        var zombi = Enemigo(new Vector3(0, 0, 30), velocidad: 10);
+        var zombi = Nivel.Enemigo(new Vector3(0, 0, 30), velocidad: 10);
         Frames(60);
 
         Assert.False(zombi);
@@ -23,7 +20,7 @@ public class EnemigosTests : Prueba
         Assert.Equal(1, SpawnEnemigo.Contador);
 
         nivel.jugador.Vida = 10;
-        Enemigo(new Vector3(0, 0, 30), velocidad: 10);
+        Nivel.Enemigo(new Vector3(0, 0, 30), velocidad: 10);
         Frames(60);
         Assert.Equal(0, nivel.jugador.Vida);
         Assert.True(Vida_PLayer.muerto);
@@ -40,7 +37,7 @@ public class EnemigosTests : Prueba
         var siguiente = new GameObject("Ways_B").transform;
         siguiente.position = new Vector3(20, 1, 10);
         nivel.ways.gameObject.AddComponent<SumaEstado>().Siguiente = siguiente;
-        var zombi = Enemigo(Vector3.zero, velocidad: 5);
+        var zombi = Nivel.Enemigo(Vector3.zero, velocidad: 5);
         Frames(240);
 
         Assert.Same(siguiente, zombi.GetComponent<IA_WayPoints>().Way);
@@ -61,7 +58,7 @@ public class EnemigosTests : Prueba
         var ramas = new System.Collections.Generic.HashSet<string>();
         for (int i = 0; i < 12; i++)
         {
-            var zombi = Enemigo(Vector3.zero);
+            var zombi = Nivel.Enemigo(Vector3.zero);
             Frames(2);
             ramas.Add(zombi.GetComponent<IA_WayPoints>().Way.name);
         }
@@ -73,7 +70,7 @@ public class EnemigosTests : Prueba
     public void Enemigo_herido_muere_y_paga()
     {
         new Nivel();
-        var zombi = Enemigo(Vector3.zero);
+        var zombi = Nivel.Enemigo(Vector3.zero);
         Host.Frame();
         zombi.SendMessage("Dano", 40);
         Assert.Equal(60, zombi.Vida);
@@ -112,7 +109,7 @@ public class EnemigosTests : Prueba
     public void Robot_muestra_su_vida_humea_y_deja_una_moneda()
     {
         var nivel = new Nivel();
-        var robot = Enemigo(Vector3.zero, tag: "Robot");
+        var robot = Nivel.Enemigo(Vector3.zero, tag: "Robot");
         robot.Humo = Nivel.Hijo("Humo", robot.gameObject);
         robot.Humo.SetActive(false);
         robot.Explosion = Nivel.Prefab("Explosion");

@@ -59,12 +59,7 @@ public class MenuPrincipalTests : Prueba
         musica = new GameObject("Sonido").AddComponent<AudioSource>();
         musica.gameObject.AddComponent<No_Destruir>();
         musica.Play();
-        var carga = new GameObject("Pantalla_carga");
-        carga.AddComponent<AudioSource>();
-        var pre = carga.AddComponent<Precarga>();
-        pre.Background = Objeto("Fondo", false);
-        pre.iuMenu = Objeto("UI_Menu");
-        pre.text = Texto("Cargando");
+        Pantalla_carga();
         var go = new GameObject("Manager");
         go.AddComponent<AudioSource>();
         menu = go.AddComponent<Manager_Menu>();

@@ -113,6 +113,18 @@ public class Nivel
         return raiz;
     }
 
+    /// <summary>A ground tile, 10 x 10, tagged PuedeColocar or NoPuedeColocar.</summary>
+    public static void Suelo(string tag, Vector3 centro)
+    {
+        var suelo = new GameObject(tag) { tag = tag };
+        suelo.transform.position = centro;
+        suelo.AddComponent<BoxCollider>().size = new Vector3(10, 1, 10);
+    }
+
+    /// <summary>A zombie copied from its prefab into the scene, as a spawner would.</summary>
+    public static IA_Enemigo Enemigo(Vector3 donde, float velocidad = 0, int vida = 100, string tag = "Untagged") =>
+        Object.Instantiate(Zombi(vida, 10, velocidad, tag), donde, Quaternion.identity).GetComponent<IA_Enemigo>();
+
     /// <summary>A prefab with nothing in it, for particles and explosions.</summary>
     public static GameObject Prefab(string nombre) => Host.Prefab(new GameObject(nombre));
 

@@ -7,17 +7,6 @@ using Xunit;
 
 public class PausaTests : Prueba
 {
-    static Precarga Pantalla_carga()
-    {
-        var go = new GameObject("Pantalla_carga");
-        go.AddComponent<AudioSource>();
-        var pre = go.AddComponent<Precarga>();
-        pre.Background = Objeto("Fondo", false);
-        pre.iuMenu = Objeto("UI_Carga");
-        pre.text = Texto("Cargando");
-        return pre;
-    }
-
     static Slider Barra(string nombre)
     {
         var slider = new GameObject(nombre).AddComponent<Slider>();

@@ -44,6 +44,18 @@ public abstract class Prueba : IDisposable
     }
 
     protected static Text Texto(string nombre) => new GameObject(nombre).AddComponent<Text>();
+    /// <summary>The loading screen, "Pantalla_carga", that the menus and levels hand their loads to.</summary>
+    protected static Precarga Pantalla_carga()
+    {
+        var go = new GameObject("Pantalla_carga");
+        go.AddComponent<AudioSource>();
+        var pre = go.AddComponent<Precarga>();
+        pre.Background = Objeto("Fondo", false);
+        pre.iuMenu = Objeto("UI_Carga");
+        pre.text = Texto("Cargando");
+        return pre;
+    }
+
     protected static Image Imagen(string nombre) => new GameObject(nombre).AddComponent<Image>();
 
     /// <summary>Fills every unset Text field of a script with a new label, as the Inspector would.</summary>

@@ -13,11 +13,7 @@ public class SelectorNivelTests : Prueba
     {
         Host.Load("Menu");
         anuncio = new GameObject("Publicidad").AddComponent<Anuncio>();
-        var carga = new GameObject("Pantalla_carga");
-        carga.AddComponent<AudioSource>();
-        var pre = carga.AddComponent<Precarga>();
-        pre.Background = Objeto("Fondo", false);
-        pre.text = Texto("Cargando");
+        var pre = Pantalla_carga();
         var go = new GameObject("Selector");
         go.AddComponent<AudioSource>();
         selector = go.AddComponent<SelectorNivel>();

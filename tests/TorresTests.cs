@@ -16,8 +16,8 @@ public class TorresTests : Prueba
     {
         PlayerPref.Dificultad = 1;
         nivel = new Nivel();
-        Suelo("PuedeColocar", new Vector3(2.5f, 0, 2.5f));
-        Suelo("NoPuedeColocar", new Vector3(12.5f, 0, 2.5f));
+        Nivel.Suelo("PuedeColocar", new Vector3(2.5f, 0, 2.5f));
+        Nivel.Suelo("NoPuedeColocar", new Vector3(12.5f, 0, 2.5f));
         torreNivel2 = Torre("Torre_nivel2", null);
         torre = Torre("Torre_basica", torreNivel2);
 
@@ -46,13 +46,6 @@ public class TorresTests : Prueba
         tienda.espina = aceptar.espina = nivel.bombas.Espinabt;
         Host.Frame();
         Manager_UI.dinero = 200;
-    }
-
-    static void Suelo(string tag, Vector3 centro)
-    {
-        var suelo = new GameObject(tag) { tag = tag };
-        suelo.transform.position = centro;
-        suelo.AddComponent<BoxCollider>().size = new Vector3(10, 1, 10);
     }
 
     GameObject Torre(string nombre, GameObject siguiente)
