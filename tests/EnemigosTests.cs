@@ -109,15 +109,18 @@ public class EnemigosTests : Prueba
     public void Robot_muestra_su_vida_humea_y_deja_una_moneda()
     {
         var nivel = new Nivel();
-        var robot = Nivel.Enemigo(Vector3.zero, tag: "Robot");
-        robot.Humo = Nivel.Hijo("Humo", robot.gameObject);
-        robot.Humo.SetActive(false);
-        robot.Explosion = Nivel.Prefab("Explosion");
-        robot.Moneda = Nivel.Prefab("Moneda");
-        robot.Moneda.AddComponent<Moneda>();
-        robot.LugarMoneda = robot.transform;
-        var barra = Nivel.Hijo("Barra", robot.gameObject).AddComponent<barravida>();
-        robot.Barravida.AddListener(barra.pdateBarra);
+        var prefab = Nivel.Zombi(tag: "Robot");
+        var ia = prefab.GetComponent<IA_Enemigo>();
+        ia.Humo = Nivel.Hijo("Humo", prefab);
+        ia.Humo.SetActive(false);
+        ia.Explosion = Nivel.Prefab("Explosion");
+        ia.Moneda = Nivel.Prefab("Moneda");
+        ia.Moneda.AddComponent<Moneda>();
+        ia.LugarMoneda = prefab.transform;
+        var barraPrefab = Nivel.Hijo("Barra", prefab).AddComponent<barravida>();
+        ia.Barravida.AddListener(barraPrefab.pdateBarra);
+        var robot = Object.Instantiate(prefab, Vector3.zero, Quaternion.identity).GetComponent<IA_Enemigo>();
+        var barra = robot.GetComponentInChildren<barravida>();
         var rango = Nivel.Hijo("Rango", robot.gameObject).AddComponent<RankView>();
         PlayerPref.Maxvalue = 100;
         PlayerPref.Experiencia = 25;
@@ -125,12 +128,17 @@ public class EnemigosTests : Prueba
         Assert.Equal(4900, robot.Vida);
         Assert.Equal(0.25f, rango.transform.localScale.x);
 
-        robot.SendMessage("Dano", 4410);
+        robot.SendMessage("Dano", 4000);
+        Assert.Equal(900f / 4900, barra.transform.localScale.x, 4);
+        Assert.False(robot.Humo.activeSelf);
+        robot.SendMessage("Dano", 410);
         Assert.Equal(0.1f, barra.transform.localScale.x, 4);
         Assert.True(robot.Humo.activeSelf);
         robot.SendMessage("Dano", 490);
         Host.Frame();
 
+        Assert.Empty(Host.Errors);
+        Assert.Equal(1, barraPrefab.transform.localScale.x);
         Assert.False(robot);
         Assert.Equal(6.5f, PlayerPref.Experiencia - 25);
         Assert.Equal(3, PlayerPref.score);

@@ -200,7 +200,9 @@ namespace UnityEngine
                 for (Type t = c.GetType(); t != typeof(Object); t = t.BaseType)
                     foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        if (f.GetValue(c) is Object o && map.TryGetValue(o, out var mapped) && f.Name != "gameObjectField") f.SetValue(c, mapped);
+                        object v = f.GetValue(c);
+                        if (v is Object o && map.TryGetValue(o, out var mapped) && f.Name != "gameObjectField") f.SetValue(c, mapped);
+                        else if (v is Events.UnityEventBase e) f.SetValue(c, e.Copy(map));
                     }
             return copy;
         }

@@ -2,6 +2,7 @@
 // immediate-mode GUI and UnityEvent, keeping the state that a host or a test reads back.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -98,10 +99,23 @@ namespace UnityEngine.Audio
 
 namespace UnityEngine.Events
 {
-    public class UnityEvent
+    /// <summary>Each copy of an object gets its own events; a listener on an object inside the copy is re-pointed at its copy.</summary>
+    public abstract class UnityEventBase
     {
-        readonly List<Action> listeners = new List<Action>();
+        internal List<Delegate> listeners = new List<Delegate>();
+
+        internal UnityEventBase Copy(Dictionary<Object, Object> map)
+        {
+            var copy = (UnityEventBase)MemberwiseClone();
+            copy.listeners = listeners.Select(l => l.Target is Object o && map.TryGetValue(o, out var mapped)
+                ? Delegate.CreateDelegate(l.GetType(), mapped, l.Method) : l).ToList();
+            return copy;
+        }
+    }
+
+    public class UnityEvent : UnityEventBase
+    {
         public void AddListener(Action call) => listeners.Add(call);
-        public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
+        public void Invoke() { foreach (Action l in listeners.ToArray()) l(); }
     }
 }
