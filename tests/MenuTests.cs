@@ -65,6 +65,9 @@ public class MenuPrincipalTests : Prueba
         menu = go.AddComponent<Manager_Menu>();
         menu.Musica = new GameObject("Musica").AddComponent<Toggle>();
         menu.Fx = new GameObject("Fx").AddComponent<Toggle>();
+        menu.Musica.isOn = menu.Fx.isOn = true;
+        menu.Musica.onValueChanged.AddListener(_ => menu.DesactivarSonido());
+        menu.Fx.onValueChanged.AddListener(_ => menu.Desactivarfx());
         menu.Panel_Principal = Objeto("Panel_Principal");
         menu.Panel_opciones = Objeto("Panel_opciones", false);
         menu.Panelpause = Objeto("Panelpause", false);
@@ -92,23 +95,24 @@ public class MenuPrincipalTests : Prueba
     [Fact]
     public void Opciones_musica_efectos_y_pausa()
     {
+        PlayerPref.Sonido = PlayerPref.Efex = 1;
         MenuPrincipal();
+        Assert.False(menu.Musica.isOn);
+        Assert.False(musica.isPlaying);
         menu.ActivarOpciones();
         Assert.False(menu.Panel_Principal.activeSelf);
         Assert.True(menu.Panel_opciones.activeSelf);
         menu.ActivarMenu();
         Assert.True(menu.Panel_Principal.activeSelf);
 
+        menu.Musica.isOn = true;
+        Assert.True(musica.isPlaying);
+        Assert.Equal(0, PlayerPref.Sonido);
+        menu.Fx.isOn = true;
+        Assert.Equal(0, PlayerPref.Efex);
         menu.Musica.isOn = false;
-        menu.DesactivarSonido();
         Assert.False(musica.isPlaying);
         Assert.Equal(1, PlayerPref.Sonido);
-        menu.Musica.isOn = true;
-        menu.DesactivarSonido();
-        Assert.True(musica.isPlaying);
-        menu.Fx.isOn = false;
-        menu.Desactivarfx();
-        Assert.Equal(1, PlayerPref.Efex);
 
         Host.Key(KeyCode.Escape);
         Host.Frame();

@@ -38,16 +38,19 @@ public class PausaTests : Prueba
         sonidos.Sonidoa2 = new GameObject("a2").AddComponent<AudioSource>();
         sonidos.Sonidoa3 = new GameObject("a3").AddComponent<AudioSource>();
         sonidos.Sonidoa4 = new GameObject("a4").AddComponent<AudioSource>();
+        sonidos.musicasli.onValueChanged.AddListener(pausa.Musica);
+        sonidos.efectossli.onValueChanged.AddListener(pausa.Efectos);
         PlayerPref.Dificultad = 2;
         Frames(70);
         Assert.Equal(-9, sonidos.musicasli.value);
+        Assert.Equal(-8, PlayerPref.efectos);
         Assert.True(nivel.anuncio.Banner.Showing);
 
         pausa.Options();
         Assert.True(pausa.p_options.activeSelf);
         Assert.False(pausa.p_pause.activeSelf);
-        pausa.Musica(-20);
-        pausa.Efectos(-30);
+        sonidos.musicasli.value = -20;
+        sonidos.efectossli.value = -30;
         Host.Frame();
         Assert.True(pausa.Audio.GetFloat("VolumenMusica", out float musica));
         Assert.Equal(-20, musica);

@@ -118,4 +118,10 @@ namespace UnityEngine.Events
         public void AddListener(Action call) => listeners.Add(call);
         public void Invoke() { foreach (Action l in listeners.ToArray()) l(); }
     }
+
+    public class UnityEvent<T0> : UnityEventBase
+    {
+        public void AddListener(Action<T0> call) => listeners.Add(call);
+        public void Invoke(T0 arg0) { foreach (Action<T0> l in listeners.ToArray()) l(arg0); }
+    }
 }

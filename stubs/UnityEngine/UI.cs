@@ -41,20 +41,33 @@ namespace UnityEngine.UI
         public UnityEvent onClick = new UnityEvent();
     }
 
+    /// <summary>Setting isOn to another value invokes onValueChanged with it.</summary>
     public class Toggle : Selectable
     {
-        public bool isOn;
+        public UnityEvent<bool> onValueChanged = new UnityEvent<bool>();
+        bool on;
+        public bool isOn
+        {
+            get => on;
+            set { if (on != value) { on = value; onValueChanged.Invoke(on); } }
+        }
     }
 
+    /// <summary>Setting value to another value, once clamped, invokes onValueChanged with it.</summary>
     public class Slider : Selectable
     {
+        public UnityEvent<float> onValueChanged = new UnityEvent<float>();
         public float minValue;
         public float maxValue = 1f;
         float current;
         public float value
         {
             get => current;
-            set => current = Mathf.Clamp(value, minValue, maxValue);
+            set
+            {
+                float clamped = Mathf.Clamp(value, minValue, maxValue);
+                if (current != clamped) { current = clamped; onValueChanged.Invoke(current); }
+            }
         }
     }
 }
