@@ -28,7 +28,7 @@ public class FPSHUD : MonoBehaviour
             float fps = accum / frames;
             sFPS = fps.ToString("f" + Mathf.Clamp(nbDecimal, 0, 10));
 				
-            color = (fps >= 30) ? Color.green : ((fps > 10) ? Color.red : Color.yellow);
+            color = (fps >= 30) ? Color.green : ((fps > 10) ? Color.yellow : Color.red);
 							
             accum = 0.0f;
             frames = 0;

@@ -16,7 +16,7 @@ public class MOver_Objeto : MonoBehaviour {
         if (Ban == 0)
         {
             TIMER = TIMER + Time.deltaTime;
-            transform.Translate(Punto);
+            transform.Translate(Punto * Time.deltaTime);
             if(TIMER >= timerUsuario)
             {
                 Ban = 1;
@@ -25,7 +25,7 @@ public class MOver_Objeto : MonoBehaviour {
         if(Ban == 1)
         {
             TIMER = TIMER - Time.deltaTime;
-            transform.Translate(mpunto);
+            transform.Translate(mpunto * Time.deltaTime);
             if(TIMER <= 0)
             {
                 Ban = 0;

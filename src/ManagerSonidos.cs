@@ -26,8 +26,6 @@ public class ManagerSonidos : MonoBehaviour {
         Spawn = GameObject.Find("Spawn").GetComponent<SpawnEnemigo>();
         musica.SetFloat("VolumenMusica", PlayerPref.musica);
         musica.SetFloat("VolumenEfectos",PlayerPref.efectos);
-        PlayerPref.musica = -9;
-        PlayerPref.efectos = -8;
         musicasli.value = PlayerPref.musica;
         efectossli.value = PlayerPref.efectos;
     }

@@ -55,7 +55,7 @@ public class Mover : MonoBehaviour {
 			}
 
 
-		if(gameObject.tag == "Tritorre" || gameObject.tag == "Torreta" || gameObject.tag == "RotorNavaja" || gameObject.tag == "BoxeadorEditor")
+		else if(gameObject.tag == "Tritorre" || gameObject.tag == "Torreta" || gameObject.tag == "RotorNavaja" || gameObject.tag == "BoxeadorEditor")
 			{
 			if(Physics.Raycast(PL.transform.position,PL.transform.forward, out punto) && Physics.Raycast(PL2.transform.position,PL2.transform.forward, out punto2) && Physics.Raycast(PL3.transform.position,PL3.transform.forward, out punto3) && Physics.Raycast(PL4.transform.position,PL4.transform.forward, out punto4))
 			{
@@ -204,7 +204,7 @@ public class Mover : MonoBehaviour {
 
 	void OnTriggerEnter(Collider Objeto)
 	{
-		if(Objeto.gameObject.tag == "Tower_1" || Objeto.gameObject.tag == "Canon" ||  Objeto.gameObject.tag == "Torreta" || Objeto.gameObject.tag == "Obstaculo" || Objeto.gameObject.tag == "RotorNavaja" || Objeto.gameObject.tag == "BoxeadorEditor" )
+		if(Objeto.gameObject.tag == "Tower_1" || Objeto.gameObject.tag == "Canon" || Objeto.gameObject.tag == "Tritorre" || Objeto.gameObject.tag == "Boxeador" ||  Objeto.gameObject.tag == "Torreta" || Objeto.gameObject.tag == "Obstaculo" || Objeto.gameObject.tag == "RotorNavaja" || Objeto.gameObject.tag == "BoxeadorEditor" )
 		{
 			col =true;
 		}
@@ -212,7 +212,7 @@ public class Mover : MonoBehaviour {
 
 	void OnTriggerExit(Collider Objeto)
 	{
-		if(Objeto.gameObject.tag == "Tower_1" || Objeto.gameObject.tag == "Canon" || Objeto.gameObject.tag == "Torreta" || Objeto.gameObject.tag == "Obstaculo" || Objeto.gameObject.tag == "RotorNavaja" || Objeto.gameObject.tag == "BoxeadorEditor")
+		if(Objeto.gameObject.tag == "Tower_1" || Objeto.gameObject.tag == "Canon" || Objeto.gameObject.tag == "Tritorre" || Objeto.gameObject.tag == "Boxeador" || Objeto.gameObject.tag == "Torreta" || Objeto.gameObject.tag == "Obstaculo" || Objeto.gameObject.tag == "RotorNavaja" || Objeto.gameObject.tag == "BoxeadorEditor")
 		{
 			col =false;
 		}

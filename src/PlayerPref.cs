@@ -71,8 +71,8 @@ public class PlayerPref : MonoBehaviour
      
         Application.targetFrameRate = 60;
         QualitySettings.SetQualityLevel(0);
-        musica = PlayerPrefs.GetFloat("Vmusica");
-        efectos = PlayerPrefs.GetFloat("Vefectos");
+        musica = PlayerPrefs.GetFloat("Vmusica", -9);
+        efectos = PlayerPrefs.GetFloat("Vefectos", -8);
         score = PlayerPrefs.GetInt("Scores");
         rango = PlayerPrefs.GetInt("Rango");
         Experiencia = PlayerPrefs.GetFloat("experiencia");
@@ -89,6 +89,8 @@ public class PlayerPref : MonoBehaviour
         Win_N4 = PlayerPrefs.GetInt("Win4");
         Panelrobot = PlayerPrefs.GetInt("probot");
         Win_N5 = PlayerPrefs.GetInt("Win5");
+        Win_N6 = PlayerPrefs.GetInt("Win6");
+        Win_N7 = PlayerPrefs.GetInt("Win7");
         Estrellas = PlayerPrefs.GetInt("Star");
         estrella1 = PlayerPrefs.GetInt("Star1");
         estrella2 = PlayerPrefs.GetInt("Star2");
@@ -170,6 +172,8 @@ public class PlayerPref : MonoBehaviour
         PlayerPrefs.SetInt("Win3", Win_N3);
         PlayerPrefs.SetInt("Win4", Win_N4);
         PlayerPrefs.SetInt("Win5", Win_N5);
+        PlayerPrefs.SetInt("Win6", Win_N6);
+        PlayerPrefs.SetInt("Win7", Win_N7);
         PlayerPrefs.SetInt("Star", Estrellas);
         PlayerPrefs.SetInt("Star1", estrella1);
         PlayerPrefs.SetInt("Star2", estrella2);
@@ -220,6 +224,8 @@ public class PlayerPref : MonoBehaviour
         PlayerPrefs.SetInt("Win3", Win_N3);
         PlayerPrefs.SetInt("Win4", Win_N4);
         PlayerPrefs.SetInt("Win5", Win_N5);
+        PlayerPrefs.SetInt("Win6", Win_N6);
+        PlayerPrefs.SetInt("Win7", Win_N7);
         PlayerPrefs.SetInt("Star", Estrellas);
         PlayerPrefs.SetInt("Star1", estrella1);
         PlayerPrefs.SetInt("Star2", estrella2);

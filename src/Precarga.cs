@@ -51,13 +51,13 @@ public class Precarga : MonoBehaviour
         {
             RegresoMenu();
         }
-        if (Application.loadedLevelName == "Inicio")
+        if (Application.loadedLevelName == "Inicio" && async == null)
         {
             StartCoroutine(DisplayLoadingScreen(LevelToLoad));
 
 
         }
-        if (Application.loadedLevelName == "Idioma")
+        if (Application.loadedLevelName == "Idioma" && async == null)
         {
             StartCoroutine(DisplayLoadingScreen(LevelToLoad));
 

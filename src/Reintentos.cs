@@ -151,6 +151,7 @@ public class Reintentos : MonoBehaviour
     public void Nivel4()
     {
         Application.LoadLevel("Nivel_4");
+        PlayerPref.AplicaDatos();
     }
     public void Nivel5()
     {

@@ -111,7 +111,7 @@ public class Rotor : MonoBehaviour
             {
                 ruido.Stop();
                 terminacion.Stop();
-                quemado.Play();
+                if (!quemado.isPlaying) quemado.Play();
                 Humo.SetActive(true);
 
             }
@@ -155,7 +155,7 @@ public class Rotor : MonoBehaviour
                 timer = 0;
                 enem = null;
             }
-            ruido.Play();
+            if (!ruido.isPlaying) ruido.Play();
             quemado.Stop();
         }
 

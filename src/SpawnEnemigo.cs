@@ -594,7 +594,6 @@ public class SpawnEnemigo : MonoBehaviour
                 }
                 if (PlayerPref.Estrellas == 4)
                 {
-                    PlayerPref.estrella4 = 1;
                     Bandera = true;
                     textnivelezDesbloqueados.enabled = true;
                     NivelDesbloqueado.enabled = true;

@@ -117,8 +117,8 @@ public class Spawn_Bombas : MonoBehaviour {
 		if (contadorespinas > 1) {
 			contadorespinas = 0;
 		}
-		// tiempo is the cooldown, set to time_us after each placement; bombs are placed only when
-		// it is back at exactly 0.
+		// tiempo is the cooldown, set to time_us after each placement; bombs, mines and spikes are
+		// placed only when it is back at exactly 0.
 		if (tiempo <= 0) {
 			tiempo = 0;
 		}
@@ -152,7 +152,7 @@ public class Spawn_Bombas : MonoBehaviour {
 				}
 			}
 		
-		} else if (Minaactivado==true && CantidadMina > 0 &&  tiempoSpawn == 0) {
+		} else if (Minaactivado==true && CantidadMina > 0 &&  tiempo == 0) {
 			if (Input.touchCount == 1) {
 				Touch touch = Input.GetTouch (0);
 				Ray ray = Camera.main.ScreenPointToRay (touch.position);
@@ -175,7 +175,7 @@ public class Spawn_Bombas : MonoBehaviour {
 				
 			}
 		
-		}else if(espinaActivado==true && cantidadespinas >0 ) {
+		}else if(espinaActivado==true && cantidadespinas >0 && tiempo == 0) {
 			if (Input.touchCount == 1) {
 				Touch touch = Input.GetTouch (0);
 				Ray ray = Camera.main.ScreenPointToRay (touch.position);

@@ -84,7 +84,7 @@ public class U_Idioma : MonoBehaviour {
 
 
 			Ganaste.text = "You Win";
-			intentosrestantes.text = "Intentos";
+			intentosrestantes.text = "Attempts";
 			Continuar.text = "Continue";
 			Levelunlock.text = "Unlocked Level";
 

@@ -95,6 +95,9 @@ public class BombasTests : Prueba
         var mina = GameObject.Find("Mina(Clone)");
         Assert.Equal(new Vector3(5, 2, 5), mina.transform.position);
         Assert.Equal(4, nivel.bombas.CantidadMina);
+        // A touch within the cooldown lays no second mine, nor spikes below.
+        Tocar(new Vector3(8, 0.5f, 8));
+        Assert.Equal(4, nivel.bombas.CantidadMina);
 
         Nivel.Enemigo(new Vector3(5, 0, 5));
         Frames(2);
@@ -111,6 +114,8 @@ public class BombasTests : Prueba
         nivel.bombas.Instans_Espina();
         Tocar(new Vector3(5, 0.5f, 5));
         var espina = GameObject.Find("Espina(Clone)");
+        Assert.Equal(4, nivel.bombas.cantidadespinas);
+        Tocar(new Vector3(8, 0.5f, 8));
         Assert.Equal(4, nivel.bombas.cantidadespinas);
 
         var zombi = Nivel.Enemigo(new Vector3(5, 0, 5), vida: 1000);

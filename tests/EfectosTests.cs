@@ -36,25 +36,28 @@ public class EfectosTests : Prueba
         var rota = new GameObject("Rota").AddComponent<Rotaciones>();
         var gira = new GameObject("Gira").AddComponent<DynamicShadowProjector.Sample.Rotate>();
         var mueve = new GameObject("Mueve").AddComponent<MOver_Objeto>();
-        mueve.Punto = new Vector3(0, 0.1f, 0);
-        mueve.mpunto = new Vector3(0, -0.1f, 0);
+        mueve.Punto = new Vector3(0, 1, 0);
+        mueve.mpunto = new Vector3(0, -1, 0);
         mueve.timerUsuario = 0.5f;
         var camara = new GameObject("CamaraPlayer (1)");
         camara.transform.position = new Vector3(10, 0, 0);
         var mira = new GameObject("Mira").AddComponent<seguircamara>();
         mira.RotSpeed = 100;
-        float alto = 0;
-        for (int i = 0; i < 10; i++)
-        {
-            Host.Frame(0.1f);
-            alto = System.Math.Max(alto, mueve.transform.position.y);
-        }
-
+        Frames(10, 0.1f);
         Assert.Equal(Quaternion.Euler(50, 0, 0) * Vector3.forward, rota.transform.forward);
         Assert.Equal(Vector3.right, gira.transform.forward);
         Assert.Equal(Vector3.right, mira.transform.forward);
-        Assert.Equal(0.4f, alto, 3);
-        Assert.True(mueve.transform.position.y < 0.2f);
+
+        // Uneven frames: the swing keeps its length and does not drift from its start.
+        float alto = 0, bajo = 0;
+        for (int i = 0; i < 200; i++)
+        {
+            Host.Frame(i % 3 == 0 ? 0.1f : 0.03f);
+            alto = System.Math.Max(alto, mueve.transform.position.y);
+            bajo = System.Math.Min(bajo, mueve.transform.position.y);
+        }
+        Assert.InRange(alto, 0.4f, 0.6f);
+        Assert.InRange(bajo, -0.1f, 0.1f);
     }
 
     [Fact]

@@ -8,10 +8,10 @@ public class OleadasTests : Prueba
 {
     Nivel nivel;
 
-    void Escena()
+    void Escena(string escena = "Nivel_1", int dificultad = 1)
     {
-        PlayerPref.Dificultad = 1;
-        nivel = new Nivel();
+        PlayerPref.Dificultad = dificultad;
+        nivel = new Nivel(escena);
         var s = nivel.spawn;
         s.enemigon = s.enemigon2 = s.enemigon3 = s.enemigon4 = s.enemigon5 = s.enemigon6 = s.enemigon7 = Nivel.Zombi();
         s.enemigo1 = s.enemigo2 = s.enemigo3 = s.enemigo4 = s.enemi_mujer = s.enemi_gordo = s.enemigon;
@@ -149,5 +149,21 @@ public class OleadasTests : Prueba
         Assert.True(nivel.spawn.textnivelezDesbloqueados.enabled);
         Assert.False(nivel.spawn.textoestrella.enabled);
         Assert.Equal(1, PlayerPref.estrella1);
+    }
+
+    [Fact]
+    public void Ganar_de_nuevo_en_medio_da_solo_la_estrella_de_medio()
+    {
+        PlayerPref.Win_N2 = PlayerPref.estrella1 = PlayerPref.estrella2 = PlayerPref.estrella6 = 1;
+        PlayerPref.Estrellas = 3;
+        Escena("Nivel_2", 2);
+        nivel.spawn.nivel4 = new Sprite();
+        nivel.spawn.ola = 38;
+        Frames(3);
+
+        Assert.Equal(4, PlayerPref.Estrellas);
+        Assert.Same(nivel.spawn.nivel4, nivel.spawn.NivelDesbloqueado.sprite);
+        Assert.Equal(1, PlayerPref.estrella5);
+        Assert.Equal(0, PlayerPref.estrella4);
     }
 }

@@ -41,9 +41,14 @@ public class PausaTests : Prueba
         sonidos.musicasli.onValueChanged.AddListener(pausa.Musica);
         sonidos.efectossli.onValueChanged.AddListener(pausa.Efectos);
         PlayerPref.Dificultad = 2;
+        // The volumes the player saved come back on the sliders and the mixer.
+        PlayerPref.musica = -15;
+        PlayerPref.efectos = -25;
         Frames(70);
-        Assert.Equal(-9, sonidos.musicasli.value);
-        Assert.Equal(-8, PlayerPref.efectos);
+        Assert.Equal(-15, sonidos.musicasli.value);
+        Assert.True(pausa.Audio.GetFloat("VolumenMusica", out float guardada));
+        Assert.Equal(-15, guardada);
+        Assert.Equal(-25, PlayerPref.efectos);
         Assert.True(nivel.anuncio.Banner.Showing);
 
         pausa.Options();

@@ -37,8 +37,13 @@ public class PrecargaTests : Prueba
     [Fact]
     public void Arranque_sin_idioma_carga_Idioma_mostrando_el_progreso()
     {
+        int cargas = 0;
+        Host.Scene("Idioma", () => cargas++);
         Assert.Equal("Loading 0%|Loading 25%|Loading 50%|Loading 75%", Arrancar());
         Assert.Equal("Idioma", Application.loadedLevelName);
+        // One load only, however many frames "Inicio" ran.
+        Frames(20);
+        Assert.Equal(1, cargas);
     }
 
     [Fact]

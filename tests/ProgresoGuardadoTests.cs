@@ -14,7 +14,10 @@ public class ProgresoGuardadoTests : Prueba
     public void ProgresoGuardado_vuelve_en_un_nuevo_arranque()
     {
         NuevoPlayerPref();
+        Assert.Equal(-9, PlayerPref.musica);
         PlayerPref.score = 42;
+        PlayerPref.musica = -15;
+        PlayerPref.Win_N6 = PlayerPref.Win_N7 = 1;
         PlayerPref.rango = 3;
         PlayerPref.Experiencia = 12.5f;
         PlayerPref.Idioma = "Espanol";
@@ -26,6 +29,7 @@ public class ProgresoGuardadoTests : Prueba
         Host.Reset(carpeta);
         PlayerPref.score = 0; PlayerPref.rango = 0; PlayerPref.Experiencia = 0;
         PlayerPref.Idioma = null; PlayerPref.estrella7 = 0; PlayerPref.intentos = 5;
+        PlayerPref.musica = 0; PlayerPref.Win_N6 = PlayerPref.Win_N7 = 0;
         NuevoPlayerPref();
 
         Assert.Equal(42, PlayerPref.score);
@@ -34,6 +38,9 @@ public class ProgresoGuardadoTests : Prueba
         Assert.Equal("Espanol", PlayerPref.Idioma);
         Assert.Equal(1, PlayerPref.estrella7);
         Assert.Equal(2, PlayerPref.intentos);
+        Assert.Equal(-15, PlayerPref.musica);
+        Assert.Equal(1, PlayerPref.Win_N6);
+        Assert.Equal(1, PlayerPref.Win_N7);
     }
 
     [Fact]

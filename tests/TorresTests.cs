@@ -120,6 +120,39 @@ public class TorresTests : Prueba
     }
 
     [Fact]
+    public void Canon_con_una_esquina_fuera_del_suelo_valido_no_se_coloca()
+    {
+        Escena();
+        var editor = Nivel.Prefab("Canon_Editor");
+        editor.tag = "Canon";
+        Nivel.Hijo("Marca", editor).AddComponent<Image>();
+        var mover = editor.AddComponent<Mover>();
+        GameObject Rayo(string nombre, float x, float z)
+        {
+            var pl = Nivel.Hijo(nombre, editor);
+            pl.transform.localPosition = new Vector3(x, -1.1f, z);
+            pl.transform.localRotation = Quaternion.Euler(90, 0, 0);
+            return pl;
+        }
+        mover.PL = Rayo("PL", 0, 0);
+        mover.PL2 = Rayo("PL2", 1, 1);
+        mover.PL3 = Rayo("PL3", 1, -1);
+        mover.PL4 = Rayo("PL4", -1, 1);
+        tienda.TowerCanon_1 = editor;
+        tienda.InstanciarTowercanon();
+        Host.Frame();
+        var canon = aceptar.InstCanon;
+
+        // The centre lies on PuedeColocar (up to x 7.5) and two corners on NoPuedeColocar.
+        canon.transform.position = new Vector3(7, 2, 2);
+        Host.Frame();
+        Assert.False(canon.puedeInstanciar);
+        canon.transform.position = new Vector3(2, 2, 2);
+        Host.Frame();
+        Assert.True(canon.puedeInstanciar);
+    }
+
+    [Fact]
     public void Seleccionar_mejorar_y_vender_una_torre()
     {
         Escena();

@@ -60,8 +60,10 @@ namespace UnityEngine
 
         public static AsyncOperation LoadLevelAsync(string name)
         {
-            if (Host.loading == null || Host.loading.scene != name) Host.loading = new AsyncOperation { scene = name };
-            return Host.loading;
+            // As in Unity, every call queues a load of its own; they run one after another.
+            var op = new AsyncOperation { scene = name };
+            Host.loading.Add(op);
+            return op;
         }
 
         public static void Quit() => Host.Quit();
@@ -122,7 +124,7 @@ namespace UnityEngine
         public static void SetFloat(string key, float value) => Values[key] = value;
         public static void SetString(string key, string value) => Values[key] = value ?? "";
         public static int GetInt(string key) => Values.TryGetValue(key, out var v) && v is int i ? i : 0;
-        public static float GetFloat(string key) => Values.TryGetValue(key, out var v) && v is float f ? f : 0f;
+        public static float GetFloat(string key, float defaultValue = 0f) => Values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
         public static string GetString(string key) => Values.TryGetValue(key, out var v) && v is string s ? s : "";
         public static bool HasKey(string key) => Values.ContainsKey(key);
         public static void DeleteAll() => Values.Clear();

@@ -25,7 +25,7 @@ namespace UnityEngine
         internal static List<Coroutine> coroutines = new List<Coroutine>();
         static List<KeyValuePair<Object, float>> destroys = new List<KeyValuePair<Object, float>>();
         static Dictionary<string, Action> builders = new Dictionary<string, Action>();
-        internal static AsyncOperation loading;
+        internal static List<AsyncOperation> loading = new List<AsyncOperation>();
         internal static string levelToLoad;
         static int frame;
 
@@ -41,7 +41,7 @@ namespace UnityEngine
             foreach (var go in objects.Where(g => g.transform.parent == null).ToList()) DestroyNow(go);
             objects = new List<GameObject>();
             invokes.Clear(); coroutines.Clear(); destroys.Clear(); builders.Clear(); Errors.Clear();
-            loading = null; levelToLoad = null; frame = 0; Quitted = false;
+            loading.Clear(); levelToLoad = null; frame = 0; Quitted = false;
             Application.loadedLevelName = "";
             Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1;
             Input.Clear();
@@ -112,13 +112,13 @@ namespace UnityEngine
                 DestroyNow(d.Key);
             }
 
-            if (loading != null)
+            if (loading.Count > 0)
             {
-                if (loading.steps < 3) loading.steps++;
+                var op = loading[0];
+                if (op.steps < 3) op.steps++;
                 else
                 {
-                    var op = loading;
-                    loading = null;
+                    loading.RemoveAt(0);
                     LoadNow(op.scene);
                     op.isDone = true;
                     op.steps = 4;
