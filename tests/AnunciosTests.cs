@@ -1,4 +1,4 @@
-// Job 7: rewarded video and ads (Anuncio, C_Publicidad, Paravervideo, Enlace, MandarObjetos,
+// Rewarded video and ads (Anuncio, C_Publicidad, Paravervideo, Enlace, MandarObjetos,
 // Reintentos.RecojioIntentos and CanceloVideo).
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-// Jobs 12 to 14: turrets shoot (IA_Armas, IA_Arma_triCanon, Ia_armas_torreta, Velocidad_bala),
+// Turrets shoot (IA_Armas, IA_Arma_triCanon, Ia_armas_torreta, Velocidad_bala),
 // the saw rotor (Rotor, Dano_Rotor) and the boxer (Dano_Guante, dano_golpe).
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-// Job 21: bombs, mines and spikes (Spawn_Bombas, Mover_bomba, Dano_mina, Espinas).
+// Bombs, mines and spikes (Spawn_Bombas, Mover_bomba, Dano_mina, Espinas).
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Job 26: small effects (FPSHUD, CambiaColor, Rotaciones, Rotate, MOver_Objeto, seguircamara,
+// Small effects (FPSHUD, CambiaColor, Rotaciones, Rotate, MOver_Objeto, seguircamara,
 // cancelaranimacion, ArmasActivas).
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 15 to 17: the enemy's path (IA_WayPoints, SumaEstado), its damage and death (IA_Enemigo,
+// The enemy's path (IA_WayPoints, SumaEstado), its damage and death (IA_Enemigo,
 // barravida, Moneda, RankView) and an enemy reaching the player (IA_Enemigo, Vida_PLayer).
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 8 and 9: tower prices (CostoDeArmas) and the level HUD (Manager_UI).
+// Tower prices (CostoDeArmas) and the level HUD (Manager_UI).
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

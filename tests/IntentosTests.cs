@@ -1,4 +1,4 @@
-// Job 6: attempts come back with time (RegeneraIntentos).
+// Attempts come back with time (RegeneraIntentos).
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 3 and 4: the language choice (Idioma) and the main menu (Manager_Menu, CambioIdioma,
+// The language choice (Idioma) and the main menu (Manager_Menu, CambioIdioma,
 // Fade_Text, No_Destruir, Reproducir_Video).
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-// Jobs 18 and 19: waves (SpawnEnemigo, ManagerSonidos, DobleSpawn) and winning a level.
+// Waves (SpawnEnemigo, ManagerSonidos, DobleSpawn) and winning a level.
 using UnityEngine;
 using UnityEngine.Audio;
 using UnityEngine.UI;

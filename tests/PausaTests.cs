@@ -1,4 +1,4 @@
-// Jobs 22 and 23: the pause menu in a level (M_Pause, ManagerSonidos, U_Idioma) and losing and
+// The pause menu in a level (M_Pause, ManagerSonidos, U_Idioma) and losing and
 // retrying (Reintentos).
 using UnityEngine;
 using UnityEngine.Audio;

@@ -1,4 +1,4 @@
-// Job 2: boot and loading screens (Precarga).
+// Boot and loading screens (Precarga).
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -8,7 +8,7 @@ public class PrecargaTests : Prueba
     Precarga pre;
     Text texto;
 
-    void Pantalla_carga()
+    void Crear_pantalla_carga()
     {
         var go = Objeto("Pantalla_carga", false);
         go.AddComponent<AudioSource>();
@@ -23,7 +23,7 @@ public class PrecargaTests : Prueba
 
     string Arrancar()
     {
-        Host.Scene("Inicio", Pantalla_carga);
+        Host.Scene("Inicio", Crear_pantalla_carga);
         Host.Load("Inicio");
         var textos = new System.Collections.Generic.List<string>();
         for (int i = 0; i < 10 && Application.loadedLevelName == "Inicio"; i++)
@@ -60,7 +60,7 @@ public class PrecargaTests : Prueba
     public void NivelS_carga_el_nivel_elegido_y_gasta_un_intento()
     {
         Host.Load("Menu");
-        Pantalla_carga();
+        Crear_pantalla_carga();
         Precarga.Nivel = 3;
         PlayerPref.PrimeraEntrada = 1;
         PlayerPref.intentos = 2;
@@ -77,7 +77,7 @@ public class PrecargaTests : Prueba
     public void NivelS_sin_intentos_no_carga_nada()
     {
         Host.Load("Menu");
-        Pantalla_carga();
+        Crear_pantalla_carga();
         PlayerPref.PrimeraEntrada = 1;
         PlayerPref.intentos = 0;
         Host.Frame();
@@ -93,7 +93,7 @@ public class PrecargaTests : Prueba
     public void Iniciar_carga_LevelToLoad_tras_el_fondo_de_carga()
     {
         Host.Load("Menu_Principal");
-        Pantalla_carga();
+        Crear_pantalla_carga();
         Host.Frame();
 
         pre.LevelToLoad = "Menu";
@@ -109,7 +109,7 @@ public class PrecargaTests : Prueba
     public void Escape_en_Menu_vuelve_al_menu_principal()
     {
         Host.Load("Menu");
-        Pantalla_carga();
+        Crear_pantalla_carga();
         Host.Frame();
 
         Host.Key(KeyCode.Escape);

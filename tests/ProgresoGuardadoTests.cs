@@ -1,4 +1,4 @@
-// Job 1: saved progress (PlayerPref).
+// Saved progress (PlayerPref).
 using UnityEngine;
 using Xunit;
 

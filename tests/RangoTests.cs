@@ -1,4 +1,4 @@
-// Job 24: rank rewards and warnings (ManagerAd_Desbloqueo, BloqueoArmas,
+// Rank rewards and warnings (ManagerAd_Desbloqueo, BloqueoArmas,
 // Idioma_panelesAdvertencia, cambioidiomav, cambiopeligro).
 using UnityEngine;
 using UnityEngine.UI;

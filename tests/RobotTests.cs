@@ -1,4 +1,4 @@
-// Job 20: the robot's blast (IA_ROBOT, DanioExplosionRobot) and the turrets' disabled state.
+// The robot's blast (IA_ROBOT, DanioExplosionRobot) and the turrets' disabled state.
 using UnityEngine;
 using Xunit;
 

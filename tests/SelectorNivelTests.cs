@@ -1,4 +1,4 @@
-// Job 5: level select (SelectorNivel, Manager_Niveles, Manager_Estrellas, Estrellas_Dificultad,
+// Level select (SelectorNivel, Manager_Niveles, Manager_Estrellas, Estrellas_Dificultad,
 // Movimiento_niveles, Manager_Idioma).
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-// Jobs 10, 11 and 25: buying and placing a tower (SpawnerArmas, Mover, InstanciarTorres),
+// Buying and placing a tower (SpawnerArmas, Mover, InstanciarTorres),
 // selecting, upgrading and selling it (SeleccionTorre, MejorarTorre), and the tutorial that
 // follows those steps (Manager_Tutorial).
 using UnityEngine;
