@@ -9,11 +9,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public sealed class MonoPInvokeCallbackAttribute : System.Attribute
-{
-    public MonoPInvokeCallbackAttribute(System.Type type) { }
-}
-
 public class IA_Arma_triCanon : MonoBehaviour
 {
 
