@@ -30,7 +30,6 @@ public class C_Publicidad : MonoBehaviour
     void Start()
     {
 
-        Canvas m = p_menu.GetComponent<Canvas>(); //aqui tomara el dato canvas del panel menu;
         soni = GetComponent<AudioSource>();
         // The lookup is deferred one second through Invoke; until it runs, Publi keeps its
         // Inspector value, and Update skips the button logic while that is empty.

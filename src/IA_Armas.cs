@@ -111,8 +111,6 @@ public class IA_Armas : MonoBehaviour {
 	
 	void Disparar(){
 		
-		int rafa=UnityEngine.Random.Range(0,3);
-		
 		Audio.PlayOneShot(Disparo);
 		Instantiate(tiro, PuntoTiro.position, transform.rotation);		
 		Instantiate(Explosion,PuntoTiro.position, transform.rotation);

@@ -95,7 +95,7 @@ public class Precarga : MonoBehaviour
             
 
 
-            ProcesoCarga = ((int)(async.progress*100));
+            ProcesoCarga = (int)(async.progress*100);
             if (PlayerPref.Idioma == "Espanol")
             {
                 
