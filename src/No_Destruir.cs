@@ -1,10 +1,10 @@
 using UnityEngine;
 
 public class No_Destruir : MonoBehaviour {
-    AudioSource a;
+    AudioSource musica;
     void Start()
     {
-        a = GetComponent<AudioSource>();
+        musica = GetComponent<AudioSource>();
     }
 
     void Update()
@@ -12,11 +12,11 @@ public class No_Destruir : MonoBehaviour {
         if (Application.loadedLevelName == "Menu" || Application.loadedLevelName == "Menu_Principal" || Application.loadedLevelName == "Inicio")
         {
             DontDestroyOnLoad(this);
-            a.enabled = true;
+            musica.enabled = true;
         }
         else
         {
-            a.enabled =false;
+            musica.enabled =false;
         }
         
         
